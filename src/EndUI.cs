@@ -162,11 +162,10 @@ public class EndUI : MonoBehaviour
                 // Alpha rises by about one per second of scaled time; while time is slowed to 0.3
                 // it rises about three times slower.
                 thisPannelImage.color += new Color(0f, 0f, 0f, Time.deltaTime);
-                // The messages appear once the panel is half opaque. Clearing AlphaStart here
-                // stops the fade, so the panel stays near 0.5 alpha.
+                // The messages appear once the panel is half opaque, and the fade runs on to full;
+                // SetMessageEnable starts the reveal only once.
                 if (thisPannelImage.color.a > 0.5f)
                 {
-                    _alphaStart = false;
                     SetMessageEnable();
                 }
             }

@@ -156,6 +156,7 @@ public class MainMenu : MonoBehaviour
     {
         GetStarPoint();
         BannerAD._instance.BannerAdShow();
+        DoSortFrames();
         SelectStage(1);
     }
 
