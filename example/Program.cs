@@ -27,7 +27,7 @@ public static class Program
         Engine.quit = false;
         Engine.sceneNames = new[] { "Loading", "MainScene" }.Concat(PublicSet.SceneName).ToArray();
         Engine.builder = Build;
-        Engine.Load(1);
+        Engine.Start(1);
         Step();
     }
 
@@ -269,9 +269,9 @@ public static class Program
         Set(endUI, "_retry", retry.GetComponent<Button>(), "_exit", exit.GetComponent<Button>());
 
         Add<ItemClockBehave>(Box(Make("Clock", null, 8f, 5f), 1f, 1f, true));
-        GameObject guy = Make("Guy", null, 4f, 1.6f);
+        GameObject guy = Make("Guy", null, 4f, 1.9f);
         guy.tag = PublicSet.guyTag;
-        Box(guy, 0.6f, 1.2f);
+        Box(guy, 0.5f, 0.8f);
         Add<Rigidbody2D>(guy, "constraints", RigidbodyConstraints2D.FreezeAll);
         Add<GuyBehave>(guy);
         Add<SteamBehave>(Box(Make("Steam", null, 4f, 0.5f), 1f, 1f, true));

@@ -81,7 +81,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public const float gravity = -9.81f;
-        static HashSet<(Collider2D, Collider2D)> _touching = new HashSet<(Collider2D, Collider2D)>();
+        internal static HashSet<(Collider2D, Collider2D)> _touching = new HashSet<(Collider2D, Collider2D)>();
 
         // The outermost body that carries the object.
         internal static Rigidbody2D BodyOf(Transform transform)
