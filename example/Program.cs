@@ -81,17 +81,19 @@ public static class Program
         bool isSwitch = value == "on" || value == "off";
         string name = string.Join(" ", isSwitch ? words.SkipLast(1) : words);
         GameObject target = GameObject.Find(name);
-        if (target == null || target.GetComponent<Button>() == null && target.GetComponent<Toggle>() == null)
+        Toggle toggle = target?.GetComponent<Toggle>();
+        Button button = target?.GetComponent<Button>();
+        if (toggle != null)
         {
-            Console.WriteLine(name + " is not on screen");
+            toggle.isOn = isSwitch ? value == "on" : !toggle.isOn;
         }
-        else if (isSwitch)
+        else if (button != null)
         {
-            target.GetComponent<Toggle>().isOn = value == "on";
+            button.onClick.Invoke();
         }
         else
         {
-            target.GetComponent<Button>().onClick.Invoke();
+            Console.WriteLine(name + " is not on screen");
         }
     }
 
@@ -209,7 +211,6 @@ public static class Program
         GameObject safeMark = Make("SafeMark", null, 17f, 3f);
         Add<SpriteRenderer>(safeMark);
         CameraChaser chaser = Add<CameraChaser>(Make("Camera", null, 0f, 0f), "_boss", boss.transform, "_dogezaBody", body, "_safeMark", safeMark);
-        chaser.transform.position = new Vector3(0f, 0f, -10f);
         GameManager manager = Add<GameManager>(Make("GameManager"), "_boss", boss, "_camera", chaser, "_bossBodyPosition", bossBody);
 
         GameObject end = Make("EndUI");

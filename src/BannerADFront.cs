@@ -10,7 +10,7 @@ public class BannerADFront : MonoBehaviour
     public static BannerADFront _instance;
 
     [SerializeField]
-    int _adCount = 3; // 광고를 보여줄 횟수
+    int _adCount = 3; // ends of rounds before the ad shows
     InterstitialAd _interstitial;
 
     void Awake()
