@@ -24,7 +24,6 @@ public static class Program
     public static void Start()
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        Engine.quit = false;
         Engine.sceneNames = new[] { "Loading", "MainScene" }.Concat(PublicSet.SceneName).ToArray();
         Engine.builder = Build;
         Engine.Start(1);
