@@ -2,14 +2,17 @@ using UnityEngine;
 
 public class ItemClockBehave : MonoBehaviour
 {
+    private bool _isTaken;
+
     /// <summary>
-    /// Any body part adds 10 seconds. Destroying the clock stops the same pickup from counting
-    /// again.
+    /// The first body part adds 10 seconds. _isTaken stops other parts entering in the same step
+    /// from counting again before the clock is destroyed at the end of the frame.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.gameObject.CompareTag("Body"))
+        if (!_isTaken && other.gameObject.CompareTag("Body"))
         {
+            _isTaken = true;
             SoundManager._instance.PlayClockItem();
             GameManager._instance.AddTime();
             Destroy(gameObject);

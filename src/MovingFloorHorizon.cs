@@ -21,9 +21,10 @@ public class MovingFloorHorizon : MonoBehaviour
 
     /// <summary>
     /// Moves by force rather than position, so the speed carries momentum and can pass left or
-    /// right before it turns around.
+    /// right before it turns around. The force goes in once per physics step, so the speed does not
+    /// follow the frame rate.
     /// </summary>
-    void Update()
+    void FixedUpdate()
     {
         if (goLeft)
         {

@@ -59,11 +59,11 @@ public class SafeAreaBehave : MonoBehaviour {
 
         if (canColor) // 0.1초마다
         {
-            // The slot is used up by any collider staying in the trigger, including ones that are
-            // not the body.
-            canColor = false;
+            // Only the body uses up the slot, so another collider staying in the trigger cannot
+            // take the body's judgment.
             if (other.gameObject.CompareTag(PublicSet.bodyTag)) // 들어온 오브젝트 태그가 몸통
             {
+                canColor = false;
                 PublicSet.Result result = _dogezaCharacter.CalcResult(); // SafeZone 벗어난 여부검사
 
                 if (result == PublicSet.Result.Perfect || result == PublicSet.Result.Half) // 범위 안

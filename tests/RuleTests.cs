@@ -103,4 +103,21 @@ public class RuleTests : Play
         Assert.NotEqual(motor, Get<Transform>("Motor").rotation.eulerAngles.z);
         Assert.False(Shown("Effect"));
     }
+
+    [Fact]
+    public void TheMovingFloorTravelsAsFarAtAHigherFrameRate()
+    {
+        float[] travelled = new float[2];
+        for (int rate = 1; rate <= 2; rate++)
+        {
+            Begin("click start");
+            float start = Get<Transform>("MovingFloorH").position.x;
+            for (int frame = 0; frame < 60 * rate; frame++)
+            {
+                Engine.Frame(1f / (60 * rate));
+            }
+            travelled[rate - 1] = start - Get<Transform>("MovingFloorH").position.x;
+        }
+        Assert.InRange(travelled[1], travelled[0] * 0.9f, travelled[0] * 1.1f);
+    }
 }

@@ -112,6 +112,17 @@ public class StageTests : Play
     }
 
     [Fact]
+    public void AZoneThatDipsIntoTheFloorStillJudgesTheDogeza()
+    {
+        Begin("click start");
+        GameObject.Find("Floor").AddComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+        Get<Transform>("SafeArea").position = new Vector3(17f, 0.2f);
+        Run(Win);
+        Run("wait 3", "click fold", "wait 0.6");
+        Assert.Equal(PublicSet.ColorSelect.Green, Get<SpriteRenderer>("SafeArea").color);
+    }
+
+    [Fact]
     public void TheEndPanelFadesToFullAndRevealsOnce()
     {
         Begin("click start");
