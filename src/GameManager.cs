@@ -181,12 +181,12 @@ public class GameManager : MonoBehaviour
 
     public void CalcLastScore()
     {
-        // Each unit closer than 15 adds 10 points; at distance 20 the result is -50. Example:
-        // distance 3.2 gives (int)118 = 118.
+        // Each unit closer than 15 adds 10 points; at distance 20 the result is -50, and distance
+        // 3.2 gives 118.
         _lastScoreDistance = (int)((15f - _distanceBoss) * 10f);
         // Each remaining second is worth 15 points, so 12.5 seconds gives 187.
         _lastScoreTime = (int)(_gameOverTime * 15);
-        _lastScore = _lastScoreDistance + +_lastScoreTime;
+        _lastScore = _lastScoreDistance + _lastScoreTime;
     }
 
     public void SetTimerCall()
